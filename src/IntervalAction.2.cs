@@ -3,51 +3,21 @@ using UnityEngine;
 /// <summary>
 /// Interval action.
 /// </summary>
-public class IntervalAction
+public partial class IntervalAction
 {
-	public delegate void OnTimeDelegate();
-
-	public OnTimeDelegate OnTick;
-
-	protected string m_Name = "";
-	public string Name{
-		get{ return m_Name; }
-	}
-
-	protected float m_Time;
 	public float Time{
 		get { return m_Time; }
 	}
 
-	protected bool m_Loop;
 	public bool Loop{
 		get { return m_Loop; }
 		set { m_Loop = value; }
 	}
 
-	protected bool m_ActionRunning;
-
-	protected float m_TimeLoop;
 	public float TimeLoop{
 		get{ return m_TimeLoop; }
-		set{ m_TimeLoop = value; }
+		set{ m_TimeLoop = (int)value; }
 	}
-
-	protected float m_CurTimeLoop;
-
-	protected float m_ActionTime;
-
-	#region Advanced variable
-
-
-	protected bool m_Pause = false;
-	public bool Pause{
-		get{ return m_Pause; }
-		set{ m_Pause = value; }
-	}
-
-	#endregion
-
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="IntervalAction"/> class
@@ -60,112 +30,8 @@ public class IntervalAction
 	public IntervalAction(string name, float interval, float loopTime){
 		m_Name = name;
 		m_Time = interval;
-		m_TimeLoop = loopTime;
+		m_TimeLoop = (int)loopTime;
 		m_Loop = false;
-	}
-
-
-	/// <summary>
-	/// Initializes a new instance of the <see cref="IntervalAction"/> class.
-	/// Default interval length of time = 0.2f
-	/// The time to reach the update, stop
-	/// The need to play through the sequence
-	/// </summary>
-	/// <param name="length">Interval.</param>
-	public IntervalAction(string name, float interval){
-		m_Name = name;
-		m_Time = interval;
-		m_Loop = false;
-	}
-
-
-	/* --- virtual function --- */
-	/// <summary>
-	/// Raises the update event.
-	/// </summary>
-	public virtual void OnUpdate(){
-		if (Pause) {
-			return;
-		}
-
-		if (m_ActionRunning) {
-			if(m_ActionTime > 0f){
-				m_ActionTime -= UnityEngine.Time.deltaTime;
-			}else{
-				OnTime(OnTick);
-			}
-		}
-	}
-
-
-	/// <summary>
-	/// Raises the time event.
-	/// </summary>
-	/// <param name="tick">Tick.</param>
-	/// tick function,the core of interval action
-	public virtual void OnTime(OnTimeDelegate tick){
-		if (!m_ActionRunning) {
-			return;
-		}
-
-		if (tick != null) {
-			tick();
-		}
-
-		if (!m_Loop) {
-			m_ActionRunning = false;
-			return;
-		}
-		
-		m_ActionTime = m_Time;
-		// Zero or negative TimeLoop means loop until Stop is called.
-		if (m_TimeLoop <= 0) {
-			return;
-		}
-		m_CurTimeLoop--;
-		if (m_CurTimeLoop <= 0) {
-			// Counter is reset after stopping so a later tick sequence does not begin already at
-			// zero.
-			Stop();
-			// Note: maybe game logic error, so do switch
-			m_CurTimeLoop = m_TimeLoop;
-		}
-	}
-
-
-	/// <summary>
-	/// Start this instance.
-	/// </summary>
-	public virtual void Start(){
-		m_ActionRunning = true;
-		m_ActionTime = m_Time;
-		m_CurTimeLoop = m_TimeLoop;
-	}
-
-
-	/// <summary>
-	/// Stop this instance.
-	/// </summary>
-	public void Stop(){
-		m_ActionRunning = false;
-	}
-
-
-	/// <summary>
-	/// Sets the time.
-	/// </summary>
-	/// <param name="f">F.</param>
-	public void SetTime(float f){
-		m_Time = f;
-	}
-
-
-	/// <summary>
-	/// Destroy this instance.
-	/// </summary>
-	public void Destroy(){
-		m_Name = "";
-		OnTick = null;
 	}
 }
 

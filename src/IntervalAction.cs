@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// IntervalAction.
 /// </summary>
-public class IntervalAction{
+public partial class IntervalAction{
 	
 	/// <summary>
 	/// アクション実行中かどうか
@@ -90,7 +90,7 @@ public class IntervalAction{
 		{
 			if(m_ActionTime>0)
 			{
-				m_ActionTime -= Time.deltaTime;
+				m_ActionTime -= UnityEngine.Time.deltaTime;
 			}else{
 				// It fires once the remaining time reaches zero or below. Any overshoot is
 				// dropped, because the time is reset to the full interval.
