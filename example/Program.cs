@@ -27,13 +27,12 @@ public static class Program
 		}
 		Console.WriteLine (string.Format ("{0:F2}s: level asked for: {1}", Time.time, Application.loadedLevelName));
 
-		Console.WriteLine ("== Title");
+		Console.WriteLine ("== Title: tap Game");
 		Scenes.Title () [0].Tap ();
-		Console.WriteLine ("Game button: sound " + Managers.Sound.GetComponent<AudioSource> ().clip.name + ", level asked for: " + Application.loadedLevelName + ", ad banner media " + AdBannerObserver.MediaId);
+		Console.WriteLine ("Sound " + Managers.Sound.GetComponent<AudioSource> ().clip.name + ", level asked for: " + Application.loadedLevelName + ", ad banner media " + AdBannerObserver.MediaId);
 
-		Console.WriteLine ("== Stage select");
+		Console.WriteLine ("== Stage select: progress saved by the HUD's Cheat Clear");
 		StageListController stageList = Scenes.StageSelect ();
-		Host.Frame (FRAME);
 		Host.Click (10, 10);
 		Host.Frame (FRAME);
 		Host.Click (10, 110);
@@ -44,18 +43,11 @@ public static class Program
 			rows.Add (new StageHoge (stages.GetRange (i, Math.Min (3, stages.Count - i))));
 		}
 		stageList.ListSet (rows);
-		stageList.SetNextLevelKonchi (9);
-		Host.Frame (FRAME);
 		Console.WriteLine ("List rows: " + stageList.list.Count);
 		foreach (StageItemChild icon in stageList.m_StageItemChildList) {
-			string shown = icon.Unlock ? SpriteName (icon.NumUnit0) + " " + SpriteName (icon.NumUnit1) + ", stars " + SpriteName (icon.Star0) + " " + SpriteName (icon.Star1) + " " + SpriteName (icon.Star2) : "locked";
-			string angel = icon.KonchiAngelClone.transform.childCount > 0 ? ", angel" : "";
-			Console.WriteLine ("  " + icon.name + " at x " + icon.transform.localPosition.x.ToString ("F2") + ": " + shown + angel);
+			string shown = icon.Unlock ? Shown (icon.NumUnit0) + " " + Shown (icon.NumUnit1) + ", stars " + Shown (icon.Star0) + " " + Shown (icon.Star1) + " " + Shown (icon.Star2) : "locked";
+			Console.WriteLine ("  " + icon.name + " at x " + icon.transform.localPosition.x.ToString ("F2") + ": " + shown);
 		}
-		EventDispatcher.addEventListener<StageItemChild> ("StageSelectTap", icon => Console.WriteLine ("StageSelectTap: stage " + icon.Id));
-		stageList.m_StageItemChildList [0].Button.Tap ();
-		stageList.m_StageItemChildList [10].Button.Tap ();
-		Console.WriteLine ("Locked stage tapped: sound " + Managers.Sound.GetComponent<AudioSource> ().clip.name);
 
 		Console.WriteLine ("== Puzzle");
 		Host.Reset ();
@@ -63,31 +55,24 @@ public static class Program
 		Konchi[] pieces = {
 			Scenes.Piece (prefab, 3, 0, new KonchiData { HeadId = 1, BodyId = 2, Kind = EggKind.KIND_SOFT }),
 			Scenes.Piece (prefab, 3, 1, new KonchiData { HeadId = 2, BodyId = 1, Kind = EggKind.KIND_STONE }),
-			Scenes.Piece (prefab, 4, 0, new KonchiData { HeadId = 3, BodyId = 3, Kind = EggKind.KIND_HARD })
+			Scenes.Piece (prefab, 4, 0, new KonchiData { HeadId = 3, BodyId = 3, Kind = EggKind.KIND_SOFT, Content = (EggContent)5 })
 		};
-		Host.Frame (FRAME);
 		foreach (Konchi piece in pieces) {
 			piece.Drop ();
 			Run (8);
 		}
 		Run (30);
-		Print (pieces);
-		Console.WriteLine ("Tap the soft egg in column 3");
-		pieces [0].Break ();
-		Run (10);
-		Console.WriteLine ("Its content shown: " + pieces [0].IsVisibleKonchi () + ", score " + ScoreController.Instance.Score);
-		Console.WriteLine ("Chain from it to its neighbours, twice");
-		pieces [0].ChainBeside ();
-		pieces [0].ChainBeside ();
-		Run (10);
-		Console.WriteLine ("Score " + ScoreController.Instance.Score);
-		Console.WriteLine ("Remove the piece in column 3, row 1");
-		pieces [0].ForceBreak (true);
-		Run (40);
-		Print (pieces);
+		foreach (Konchi piece in pieces) {
+			Console.WriteLine ("  " + piece.Konchi_Data.Kind + " egg landed at column " + piece.I + ", row " + piece.J + ", position " + piece.transform.position);
+		}
+		foreach (int i in new[] { 0, 2, 1 }) {
+			pieces [i].Break ();
+			Run (10);
+			Console.WriteLine ("Tap the egg at column " + pieces [i].I + ", row " + pieces [i].J + ": broken " + pieces [i].IsBroke () + ", score " + ScoreController.Instance.Score);
+		}
 	}
 
-	private static string SpriteName (tk2dSprite sprite)
+	private static string Shown (tk2dSprite sprite)
 	{
 		return sprite.collection.spriteNames [sprite.spriteId];
 	}
@@ -97,13 +82,5 @@ public static class Program
 		for (int i = 0; i < frames; i++) {
 			Host.Frame (FRAME);
 		}
-	}
-
-	private static void Print (Konchi[] pieces)
-	{
-		foreach (Konchi piece in pieces) {
-			Console.WriteLine (piece == null ? "  (removed)" : "  " + piece.Konchi_Data.Kind + " egg at column " + piece.I + ", row " + piece.J + ", position " + piece.transform.position);
-		}
-		Console.WriteLine ("Pieces in play: " + ComboRules.Instance.EggList.Count + ", score " + ScoreController.Instance.Score);
 	}
 }

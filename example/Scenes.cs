@@ -1,6 +1,6 @@
 // The host's part of the scenes: each builder makes a scene's objects in code as the scene file
-// would hold them (inspector fields set, prefabs registered), under one root that is woken last,
-// as the engine wakes a scene once it is loaded.
+// would hold them (inspector fields set, prefabs registered) under an inactive root that is set
+// active last, as the engine wakes a scene once it is loaded.
 using UnityEngine;
 
 public static class Scenes
@@ -12,9 +12,6 @@ public static class Scenes
 		return go;
 	}
 
-	/// <summary>
-	/// An inactive root: nothing under it wakes until it is set active.
-	/// </summary>
 	public static GameObject Root (string name)
 	{
 		GameObject root = Obj (name, null);
@@ -22,9 +19,6 @@ public static class Scenes
 		return root;
 	}
 
-	/// <summary>
-	/// A prefab root, registered under the path when one is given.
-	/// </summary>
 	public static GameObject Prefab (string name, string path)
 	{
 		GameObject root = Obj (name, null);
@@ -40,14 +34,11 @@ public static class Scenes
 		return sprite;
 	}
 
-	/// <summary>
-	/// A clip of one frame per name; a name other than "" is that frame's event.
-	/// </summary>
+	// One frame per event name; "" is a frame without an event.
 	public static tk2dSpriteAnimationClip Clip (string name, tk2dSpriteAnimationClip.WrapMode wrapMode, params string[] events)
 	{
-		tk2dSpriteAnimationClip clip = new tk2dSpriteAnimationClip { name = name, wrapMode = wrapMode, fps = 10 };
-		clip.frames = System.Array.ConvertAll (events, e => new tk2dSpriteAnimationFrame { eventInfo = e });
-		return clip;
+		tk2dSpriteAnimationFrame[] frames = System.Array.ConvertAll (events, e => new tk2dSpriteAnimationFrame { eventInfo = e });
+		return new tk2dSpriteAnimationClip { name = name, wrapMode = wrapMode, fps = 10, frames = frames };
 	}
 
 	public static AssetBundleController Loader (string bundleURL)
@@ -68,17 +59,14 @@ public static class Scenes
 		return logo;
 	}
 
-	/// <summary>
-	/// The title's Game and Collection buttons, wired to TopController.
-	/// </summary>
+	// The Game and Collection buttons, wired to TopController.
 	public static UIButton[] Title ()
 	{
 		GameObject root = Root ("Top");
 		TopController top = root.AddComponent<TopController> ();
-		UIButton[] buttons = new UIButton[2];
 		string[] methods = { "GameButtonTap", "CollectionButtonTap" };
+		UIButton[] buttons = System.Array.ConvertAll (methods, m => Obj (m, root).AddComponent<UIButton> ());
 		for (int i = 0; i < 2; i++) {
-			buttons [i] = Obj (methods [i], root).AddComponent<UIButton> ();
 			buttons [i].scriptWithMethodToInvoke = top;
 			buttons [i].methodToInvoke = methods [i];
 		}
@@ -107,36 +95,32 @@ public static class Scenes
 	{
 		GameObject icon = Prefab (name, null);
 		StageItemChild child = icon.AddComponent<StageItemChild> ();
-		string[] names = { "level_0", "level_1", "level_2", "level_3", "level_4", "level_5", "level_6", "level_7", "level_8", "level_9", "star_small", "star_small_back" };
-		tk2dSprite[] sprites = new tk2dSprite[5];
-		for (int i = 0; i < 5; i++) {
-			sprites [i] = Sprite<tk2dSprite> ("Sprite" + i, icon, names);
+		string[] names = new string[12];
+		for (int i = 0; i < 10; i++) {
+			names [i] = "level_" + i;
 		}
-		child.NumUnit0 = sprites [0];
-		child.NumUnit1 = sprites [1];
-		child.Star0 = sprites [2];
-		child.Star1 = sprites [3];
-		child.Star2 = sprites [4];
+		names [10] = "star_small";
+		names [11] = "star_small_back";
+		child.NumUnit0 = Sprite<tk2dSprite> ("NumUnit0", icon, names);
+		child.NumUnit1 = Sprite<tk2dSprite> ("NumUnit1", icon, names);
+		child.Star0 = Sprite<tk2dSprite> ("Star0", icon, names);
+		child.Star1 = Sprite<tk2dSprite> ("Star1", icon, names);
+		child.Star2 = Sprite<tk2dSprite> ("Star2", icon, names);
 		child.Button = icon.AddComponent<UIButton> ();
 		child.KonchiAngelClone = Obj ("KonchiAngelClone", icon).AddComponent<GameObjectClone> ();
 		child.KonchiAngelClone.prefab = angel;
 		return icon;
 	}
 
-	/// <summary>
-	/// The puzzle scene (grid, controllers and rules); returns the egg piece prefab.
-	/// </summary>
+	// The puzzle scene (grid, controllers and rules); returns the egg piece prefab.
 	public static Konchi Puzzle ()
 	{
-		GameObject gridPrefab = Prefab ("Grid", "Puzzle/Grid");
-		gridPrefab.AddComponent<Grid> ();
+		Prefab ("Grid", "Puzzle/Grid").AddComponent<Grid> ();
 		GameObject root = Root ("Puzzle");
-		GameObject grids = Obj ("Grids", root);
-		GridsController gridsController = grids.AddComponent<GridsController> ();
-		gridsController.Grids = grids;
-		gridsController.gridSizeSprite = grids.AddComponent<SimpleSprite> ();
-		gridsController.gridSizeSprite.width = gridsController.gridSizeSprite.height = 2.1f;
-		gridsController.gridStandardSizeSprite = gridsController.gridSizeSprite;
+		GridsController grids = Obj ("Grids", root).AddComponent<GridsController> ();
+		grids.Grids = grids.gameObject;
+		grids.gridSizeSprite = grids.gridStandardSizeSprite = grids.gameObject.AddComponent<SimpleSprite> ();
+		grids.gridSizeSprite.width = grids.gridSizeSprite.height = 2.1f;
 		GameObject controllers = Obj ("PuzzleController", root);
 		controllers.AddComponent<PuzzleController> ();
 		controllers.AddComponent<ComboRules> ();
@@ -151,15 +135,9 @@ public static class Scenes
 		konchi.headSprite = Sprite<tk2dSprite> ("Head", konchi.chara.gameObject);
 		konchi.bodySprite = Sprite<tk2dSprite> ("Body", konchi.chara.gameObject);
 		konchi.eggSprite = Sprite<tk2dSprite> ("Egg", piece, "soft_01", "hard_01", "stone_01", "stone_02");
-		string[] kinds = { "Soft", "Hard", "Stone" };
-		tk2dAnimatedSprite[] breaks = new tk2dAnimatedSprite[3];
-		for (int i = 0; i < 3; i++) {
-			breaks [i] = Sprite<tk2dAnimatedSprite> (kinds [i] + "EggBreak", piece);
-			breaks [i].clips = new[] { Clip (kinds [i] + "EggBreak", tk2dSpriteAnimationClip.WrapMode.Once, "BreakStart", "", "BreakEnd", "") };
-		}
-		konchi.softEggSprite = breaks [0];
-		konchi.hardEggSprite = breaks [1];
-		konchi.stoneEggSprite = breaks [2];
+		konchi.softEggSprite = BreakSprite ("SoftEggBreak", piece);
+		konchi.hardEggSprite = BreakSprite ("HardEggBreak", piece);
+		konchi.stoneEggSprite = BreakSprite ("StoneEggBreak", piece);
 		konchi.goldSprite = Sprite<tk2dSprite> ("Gold", piece, "goldenball", "bonus_05", "item_05");
 		konchi.heartSprite = Sprite<tk2dSprite> ("Heart", piece);
 		konchi.selectSprite = Sprite<tk2dAnimatedSprite> ("Select", piece);
@@ -167,13 +145,17 @@ public static class Scenes
 		return konchi;
 	}
 
-	/// <summary>
-	/// A piece in column i above the grid, set up with the data and listed in play.
-	/// </summary>
+	private static tk2dAnimatedSprite BreakSprite (string clip, GameObject piece)
+	{
+		tk2dAnimatedSprite sprite = Sprite<tk2dAnimatedSprite> (clip, piece);
+		sprite.clips = new[] { Clip (clip, tk2dSpriteAnimationClip.WrapMode.Once, "BreakStart", "", "BreakEnd", "") };
+		return sprite;
+	}
+
+	// A piece in column i above the grid, set up with the data and listed in play.
 	public static Konchi Piece (Konchi prefab, int i, int belowKonchiNumber, KonchiData data)
 	{
-		GridsController grids = GridsController.Instance;
-		Vector3 top = grids.GetGridObj (i, grids.ROW_NUMBER + 1).transform.position;
+		Vector3 top = GridsController.Instance.GetGridObj (i, GridsController.Instance.ROW_NUMBER + 1).transform.position;
 		Konchi konchi = ((GameObject)Object.Instantiate (prefab.gameObject, top + new Vector3 (0, 0.3f, 0), Quaternion.identity)).GetComponent<Konchi> ();
 		konchi.I = i;
 		konchi.BelowKonchiNumber = belowKonchiNumber;
