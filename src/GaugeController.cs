@@ -58,19 +58,19 @@ public class GaugeController : MonoBehaviour
     if (percent == 0)
     {
       konchi = "0";
-    }else if(percent >= 0.01f && percent < 0.19f)
+    }else if(percent > 0 && percent < 0.2f)
     {
       konchi = "1";
-    }else if(percent >= 0.2f && percent < 0.39f)
+    }else if(percent >= 0.2f && percent < 0.4f)
     {
       konchi = "2";
-    }else if(percent >= 0.3f && percent < 0.59f)
+    }else if(percent >= 0.3f && percent < 0.6f)
     {
       konchi = "3";
-    }else if(percent >= 0.6f && percent < 0.79f)
+    }else if(percent >= 0.6f && percent < 0.8f)
     {
       konchi = "4";
-    }else if(percent >= 0.8f && percent < 0.99f)
+    }else if(percent >= 0.8f && percent < 1)
     {
       konchi = "5";
     }

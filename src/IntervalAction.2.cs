@@ -107,7 +107,7 @@ public class AdvanceIntervalAction : IntervalAction
 	public override void Start ()
 	{
 		m_ActionRunning = true;
-		m_ActionTime = m_Time;
+		m_ActionTime = m_SaveTime = m_Time;
 		m_CurTimeLoop = m_TimeLoop;
 		
 		m_HalfActionTime = m_HalfTime;

@@ -146,6 +146,7 @@ public partial class IntervalAction{
     // Pausing saves the remaining time, and unpausing restores it, so time spent paused is not
     // counted.
     set{
+      if(m_Pause == value) return;
       m_Pause = value;
       if(m_Pause)
       {
@@ -163,7 +164,7 @@ public partial class IntervalAction{
 	public virtual void Start()
 	{
 		m_ActionRunning = true;
-		m_ActionTime = m_Time;
+		m_ActionTime = m_SaveTime = m_Time;
 		// Start re-arms the repeat counter, so a stopped or finished action can run again.
 		m_CurTimeLoop = m_TimeLoop;
 	}

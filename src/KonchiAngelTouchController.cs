@@ -19,8 +19,7 @@ public class KonchiAngelTouchController : TouchController
 
 		private void Awake ()
 		{
-				// Holds the rotation quaternion's z component, not an angle in degrees.
-				firstAngle = target.transform.rotation.z;
+				firstAngle = target.transform.rotation.eulerAngles.z;
 				shootAngle = firstAngle;
 		}
 

@@ -20,10 +20,7 @@ public class tk2dFont : MonoBehaviour {
     public bool manageMaterial;
     public int gradientCount = 1;
 
-    /// <summary>
-    /// This value is not saved, so every loaded instance starts at 256.
-    /// </summary>
-    [System.NonSerialized, HideInInspector]
+    [HideInInspector]
     public int numCharacters = 0x100;
 
     public tk2dFontData data = null;}

@@ -93,6 +93,20 @@ public class MotionTests
 		Assert.Equal (0, angel.targetParent.transform.childCount);
 	}
 
+	[Fact]
+	public void DragTurnsTheAngelFromItsStartingRotation ()
+	{
+		GameObject root = Scenes.Root ("Angel");
+		KonchiAngelTouchController angel = root.AddComponent<KonchiAngelTouchController> ();
+		angel.target = Scenes.Obj ("Target", root);
+		angel.target.transform.rotation = Quaternion.AngleAxis (-30, Vector3.forward);
+		root.active = true;
+
+		Drag (100, true);
+		Drag (130, true);
+		Assert.Equal (0, angel.target.transform.rotation.z, 4);
+	}
+
 	private static void Drag (float y, bool pressed)
 	{
 		Host.Mouse (new Vector3 (100, y, 0), pressed);

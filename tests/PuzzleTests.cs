@@ -208,6 +208,8 @@ public class PuzzleTests
 		Assert.Equal ("bar_konchi_2", Shown (gauge.chara));
 		Assert.True (gauge.mark.GetComponent<Animation> ().IsPlaying ("GaugeMarkAnime"));
 		Assert.False (gauge.flashSprite.IsPlaying ("FlashLoop"));
+		gauge.SetBar (0.995f);
+		Assert.Equal ("bar_konchi_5", Shown (gauge.chara));
 
 		gauge.SetBar (1.5f);
 		Run (6);

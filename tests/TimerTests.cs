@@ -51,6 +51,7 @@ public class TimerTests
 	public void PauseKeepsTheRemainingTimeAndSetTimeWaitsForAReset ()
 	{
 		IntervalAction action = Counted (new IntervalAction ("paused", 0.375f, true));
+		action.Pause = false;
 		Update (action, 2);
 		action.Pause = true;
 		Update (action, 10);
@@ -61,6 +62,12 @@ public class TimerTests
 		Update (action, 5);
 		Assert.Equal (1, m_Ticks);
 		Update (action, 1);
+		Assert.Equal (2, m_Ticks);
+		Update (action, 2);
+		action.Pause = true;
+		action.Start ();
+		action.Pause = false;
+		Update (action, 4);
 		Assert.Equal (2, m_Ticks);
 	}
 

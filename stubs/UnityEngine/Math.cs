@@ -88,6 +88,24 @@ namespace UnityEngine
 			return new Quaternion (axis.x * s, axis.y * s, axis.z * s, Mathf.Cos (half));
 		}
 
+		/// <summary>
+		/// The angles in degrees, 0 to 360, of a rotation made about z, then x, then y.
+		/// </summary>
+		public Vector3 eulerAngles {
+			get {
+				return new Vector3 (
+					Degrees (Math.Asin (Math.Clamp (2 * (w * x - y * z), -1, 1))),
+					Degrees (Math.Atan2 (2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+					Degrees (Math.Atan2 (2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+			}
+		}
+
+		private static float Degrees (double radians)
+		{
+			float d = (float)(radians * 180 / Math.PI);
+			return d < 0 ? d + 360 : d;
+		}
+
 		public static Quaternion Inverse (Quaternion q)
 		{
 			return new Quaternion (-q.x, -q.y, -q.z, q.w);
