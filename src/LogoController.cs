@@ -15,11 +15,11 @@ public class LogoController : MonoBehaviour
 
 		void OnFadeInComplete ()
 		{
-				spriteFade.FadeOutCompleteTick = OnFadeOutnComplete;
+				spriteFade.FadeOutCompleteTick = OnFadeOutComplete;
 				spriteFade.Out (1, 0, 1, 1);
 		}
 
-		void OnFadeOutnComplete ()
+		void OnFadeOutComplete ()
 		{
 				// Called once the fade-out ends and leaves the splash screen.
 				SceneManager.Common ();

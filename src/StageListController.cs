@@ -49,7 +49,7 @@ public class StageListController : BaseList
 		public void ListSet (List<StageHoge> datas)
 		{
 				// The saved scroll position is not restored here.
-				float savedRosition = list.ScrollPosition; 
+				float savedPosition = list.ScrollPosition; 
 				ListSet ();
 		
 				for (int i = 0; i < datas.Count; i++) {

@@ -211,7 +211,7 @@ public class StageModel
 						stringList.Add (stageData.GetInfo ());
 				}
 
-				TextFileUtil.EncrypAndWritetToFile (filePath, stringList, PASSWORD);
+				TextFileUtil.EncryptAndWriteToFile (filePath, stringList, PASSWORD);
 
 				Debug.Log ("Write file successfully");
 		}

@@ -52,7 +52,7 @@ public class TextFileUtil
 		}
 	}
 
-	public static void EncrypAndWritetToFile (string filePath, List<string> stringList, string password)
+	public static void EncryptAndWriteToFile (string filePath, List<string> stringList, string password)
 	{
 		byte[] salt = RandomNumberGenerator.GetBytes (SALT_SIZE);
 		using (Aes aes = CreateAes (password, salt)) {

@@ -11,9 +11,9 @@ public class TimeUtil {
 	/// <summary>1秒を100ナノ秒単位で表した値</summary>
 	private static int _SECOND_100NANO = 10000000;
 	/// <summary>1分は60秒</summary>
-	private static int _MUNITE = 60;
+	private static int _MINUTE = 60;
 	/// <summary>1時間は60分</summary>
-	private static int _HOUR = _MUNITE * 60;
+	private static int _HOUR = _MINUTE * 60;
 	/// <summary>
 	/// 360000 seconds; at or above this the text switches to a day count.
 	/// </summary>
