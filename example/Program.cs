@@ -38,9 +38,9 @@ public static class Program
 		Host.Click (10, 110);
 		Host.Frame (FRAME);
 		List<StageData> stages = StageModel.ReadStageDataFromPlayerPrefs ();
-		List<StageHoge> rows = new List<StageHoge> ();
+		List<StageItemData> rows = new List<StageItemData> ();
 		for (int i = 0; i < stages.Count; i += 3) {
-			rows.Add (new StageHoge (stages.GetRange (i, Math.Min (3, stages.Count - i))));
+			rows.Add (new StageItemData (stages.GetRange (i, Math.Min (3, stages.Count - i))));
 		}
 		stageList.ListSet (rows);
 		Console.WriteLine ("List rows: " + stageList.list.Count);

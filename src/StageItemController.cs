@@ -9,7 +9,7 @@ public class StageItemController : MonoBehaviour
 		[HideInInspector]
 		public List<StageItemChild> m_StageItemChildList = new List<StageItemChild> ();
 		private UIListItemContainer itemContainer;
-		private StageHoge itemData;
+		private StageItemData itemData;
 		private Transform iconImage;
 		private SpriteText titleText;
 		private const int COL = 3;
@@ -33,7 +33,7 @@ public class StageItemController : MonoBehaviour
 		}
 
 
-		public void ItemSet (StageHoge myData)
+		public void ItemSet (StageItemData myData)
 		{
 				itemData = myData;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// データを入れて、更新時にデータからリストを作る
 /// </summary>
-public class StageHoge
+public class StageItemData
 {
 		/// <summary>
 		/// One list row; each entry becomes one icon in that row.
@@ -14,12 +14,12 @@ public class StageHoge
 		/// <summary>
 		/// 初期化
 		/// </summary>
-		public StageHoge ()
+		public StageItemData ()
 		{
 		
 		}
 
-		public StageHoge (List<StageData> l)
+		public StageItemData (List<StageData> l)
 		{
 				stageItemChildDataList = l;
 		}
@@ -46,7 +46,7 @@ public class StageListController : BaseList
 		public List<StageItemChild> m_StageItemChildList = new List<StageItemChild> ();
 
 
-		public void ListSet (List<StageHoge> datas)
+		public void ListSet (List<StageItemData> datas)
 		{
 				// The saved scroll position is not restored here.
 				float savedPosition = list.ScrollPosition; 

@@ -10,9 +10,9 @@ public class StageListTests
 	{
 		Host.Reset ();
 		m_List = Scenes.StageSelect ();
-		m_List.ListSet (new List<StageHoge> {
-			new StageHoge (new List<StageData> { new StageData (1, 1, 2, 0, 0, 0), new StageData (7, 1, 3, 0, 0, 0), new StageData (8, 0, 0, 1, 12, 0) }),
-			new StageHoge (new List<StageData> { new StageData (9, 0, 0, 0, 0, 0), new StageData (10, 1, 5, 0, 0, 0) })
+		m_List.ListSet (new List<StageItemData> {
+			new StageItemData (new List<StageData> { new StageData (1, 1, 2, 0, 0, 0), new StageData (7, 1, 3, 0, 0, 0), new StageData (8, 0, 0, 1, 12, 0) }),
+			new StageItemData (new List<StageData> { new StageData (9, 0, 0, 0, 0, 0), new StageData (10, 1, 5, 0, 0, 0) })
 		});
 	}
 
@@ -34,7 +34,7 @@ public class StageListTests
 		Assert.Equal ("StageItemChildLock", icons [3].name);
 		Assert.Equal (new[] { "star_small_back", "star_small_back", "star_small_back" }, Shown (icons [4].Star0, icons [4].Star1, icons [4].Star2));
 
-		m_List.ListSet (new List<StageHoge> { new StageHoge (new List<StageData> { new StageData (1, 1, 0, 0, 0, 0) }) });
+		m_List.ListSet (new List<StageItemData> { new StageItemData (new List<StageData> { new StageData (1, 1, 0, 0, 0, 0) }) });
 		Assert.Equal (1, m_List.list.Count);
 		Assert.Single (m_List.m_StageItemChildList);
 	}
