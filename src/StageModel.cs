@@ -116,7 +116,7 @@ public class StageModel
 		
 						// Five-column rows come from data that has no hiscore, which then defaults
 						// to 0. Any other column count makes the whole result null.
-						if (strList.Length != 6 && strList.Length != 5) {
+						if (strList.Length != DATA_COL && strList.Length != 5) {
 								Debug.LogError ("The data is wrong");
 								stageDataList = null;
 								break;
@@ -226,11 +226,11 @@ public class StageModel
 				string[] stageInfo = s.Split (',');
 				// Prefs rows must have exactly six columns; a bad row adds null to the list
 				// instead of a StageData.
-				if (stageInfo.Length != 6) {
+				if (stageInfo.Length != DATA_COL) {
 						Debug.LogError ("The data is wrong");
 						stageData = null;
 				} else {
-						for (int i = 0; i < 6; i++) {
+						for (int i = 0; i < DATA_COL; i++) {
 								if (stageInfo [i].CompareTo (string.Empty) == 0) {
 										stageInfo [i] = "0";
 								}

@@ -10,10 +10,7 @@ public class tk2dFont : MonoBehaviour {
 
     public Texture2D gradientTexture;
 
-    /// <summary>
-    /// 0x280 is 640.
-    /// </summary>
-    public int targetHeight = 0x280;
+    public int targetHeight = 640;
     public float targetOrthoSize = 1f;
     public bool dupeCaps;
     public bool flipTextureY;
@@ -21,6 +18,6 @@ public class tk2dFont : MonoBehaviour {
     public int gradientCount = 1;
 
     [HideInInspector]
-    public int numCharacters = 0x100;
+    public int numCharacters = 256;
 
     public tk2dFontData data = null;}
