@@ -137,10 +137,8 @@ public class AssetBundleController : AssetBundleBase
 
 				m_Levels = (TextAsset)GetItem (count);
 				
-				List<LevelData> temp = LevelModel.ReadLevelDataFromTextObject (m_Levels);
 				// Only the row count is kept; the parsed list is thrown away.
-				max_level = temp.Count;
-				temp = null;
+				max_level = LevelModel.ReadLevelDataFromTextObject (m_Levels).Count;
 	
 				count++;
 		}
@@ -184,7 +182,7 @@ public class AssetBundleController : AssetBundleBase
 
 				// Offset where this batch begins, e.g. count 2 and max_level 3 means items 2, 3
 				// and 4.
-				int now_count = (int)count;
+				int now_count = count;
 
 				for (int i = 0; i < max_level; i++) {
 						Level.Add ((TextAsset)GetItem (i + now_count));
@@ -210,9 +208,9 @@ public class AssetBundleController : AssetBundleBase
 				yield return StartCoroutine (DownloadAssetBundles (stringList));
 				
 				//assets
-				m_HeadCollectionData = ((GameObject)(Object)GetItem (count)).GetComponent<tk2dSpriteCollectionData> ();
+				m_HeadCollectionData = ((GameObject)GetItem (count)).GetComponent<tk2dSpriteCollectionData> ();
 				count++;
-				m_BodyCollectionData = ((GameObject)(Object)GetItem (count)).GetComponent<tk2dSpriteCollectionData> ();
+				m_BodyCollectionData = ((GameObject)GetItem (count)).GetComponent<tk2dSpriteCollectionData> ();
 				count++;
 		}
 }

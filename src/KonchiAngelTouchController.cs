@@ -57,7 +57,7 @@ public class KonchiAngelTouchController : TouchController
 				// px and py are computed but not used below.
 				float px = Mathf.Cos (Mathf.PI / 180f * angle) * bodyRadius;
 				float py = Mathf.Sin (Mathf.PI / 180f * angle) * bodyRadius;
-				Vector3 position = new Vector3 (launcher.transform.position.x, launcher.transform.position.y, launcher.transform.position.z);
+				Vector3 position = launcher.transform.position;
 		
 				// The bomb is wrapped in a new parent that takes the launcher's position and
 				// rotation, so the arrow moves in its parent's local space.

@@ -54,8 +54,6 @@ public class StageItemController : MonoBehaviour
 								stageItemChild = obj.GetComponent<StageItemChild> ();
 								stageItemChild.SetStage (sData.Id);
 								stageItemChild.SetStar (sData.StarNum);
-				
-								string tempStrNum = StandardString00 (sData.Id);
 			
 								stageItemChild.Id = sData.Id;
 								stageItemChild.Unlock = true;

@@ -71,9 +71,7 @@ public class StageListController : BaseList
 		public void SetNextLevelKonchi (int i)
 		{
 				// Throws if i is past the number of icons built by the last ListSet.
-				GameObject tempObj = m_StageItemChildList [i].gameObject;
-				StageItemChild stageItemChild = tempObj.GetComponent<StageItemChild> ();
-				stageItemChild.KonchiAngelClone.Add ();
+				m_StageItemChildList [i].KonchiAngelClone.Add ();
 		}
 
 		public override void ListFormat ()

@@ -137,7 +137,6 @@ public class StageModel
 						                                  , int.Parse (strList [2]), int.Parse (strList [3]), int.Parse (strList [4]), int.Parse (strList [5])));
 						}
 				}
-				stringList = null;
 				return stageDataList;
 		}
 
