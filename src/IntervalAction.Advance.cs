@@ -21,12 +21,8 @@ public partial class IntervalAction
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="IntervalAction"/> class
-	/// Default interval length of time = 0.2f
-	/// Not reach update time, continue to play another sequence
-	/// And then play through the entire cycle
 	/// </summary>
-	/// <param name="length">Interval.</param>
-	/// The set of buffer time
+	/// <param name="interval">Interval.</param>
 	public IntervalAction(string name, float interval, float loopTime){
 		m_Name = name;
 		m_Time = interval;
@@ -37,13 +33,13 @@ public partial class IntervalAction
 
 /// <summary>
 /// Advance interval action.
-/// Interval action has in addition to a half time when it comes to half the
+/// Interval action that also fires OnHalfTick once, halfTime after it starts
 /// </summary>
 public class AdvanceIntervalAction : IntervalAction
 {
 	protected float m_HalfActionTime;
 
-	// Previous time node call 
+	// Time from Start to the half tick
 	protected float m_HalfTime;
 
 	protected bool m_HalfActionRunning;
@@ -57,9 +53,8 @@ public class AdvanceIntervalAction : IntervalAction
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="AdvanceIntervalAction"/> class.
-	/// Default interval length of time = 0.2f
 	/// </summary>
-	/// <param name="length">Interval.</param>
+	/// <param name="interval">Interval.</param>
 	public AdvanceIntervalAction(string name, float interval, float halfTime) : base(name, interval)
 	{
 		m_Name = name;

@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-// Warning: IntervalInfo all add manage
-// Means: AddInterval, Destroy in this calss
+// Every IntervalAction is managed here: register it with AddInterval and clear all with Destroy.
 public class IntervalManager 
 {
 	private static List<IntervalAction> m_IntervalList = new List<IntervalAction>();

@@ -225,7 +225,7 @@ public class Konchi : MonoBehaviour
 	/// 番号規格変換
 	/// 書式　例:2桁【1 → 01】
 	/// </summary>
-	/// <returns>The keikaku00.</returns>
+	/// <returns>The two-digit string.</returns>
 	/// <param name="number">Number.</param>
 	private string StandardString00(int number){
 		string s = number.ToString();
@@ -242,7 +242,7 @@ public class Konchi : MonoBehaviour
 	}
 
 	private void SetHead(){
-		// Little idiot
+		// Head
 		if(Global.UseAssetBundle){
 			// Data ids are one-based while sprite ids are zero-based, so HeadId 1 maps to sprite
 			// 0.
@@ -295,7 +295,7 @@ public class Konchi : MonoBehaviour
 		
 		string s = StandardString00(m_CurEggStatus + 1);
 
-		//Set nurse default hide
+		// The break animations are hidden by default
 		softEggSprite.gameObject.active = false;
 		hardEggSprite.gameObject.active = false;
 		stoneEggSprite.gameObject.active = false;
@@ -499,12 +499,12 @@ public class Konchi : MonoBehaviour
 	/// </summary>
 	public void Drop()
 	{
-		//Calling iTween is already in motion
+		// Already falling
 		if(KonchiDrop){
 			return;
 		}
 
-		//Is not the first time and breaks down under the grid, to initialize
+		// A piece already in the grid frees its cell first
 		//第一次は-1かひとつ上
 		if (m_J != -1) {
 			Grid grid = GridsController.Instance.GetGrid(m_I, m_J);
@@ -534,7 +534,7 @@ public class Konchi : MonoBehaviour
 		if(grid != null){
 			grid.GameObj = null;
 		}
-		// Set the number of White's column kawasu fall down below
+		// Pieces in the same column above this one lose one piece below them
 		foreach(Konchi konchi in ComboRules.Instance.EggList){
 			if (konchi.I == m_I) {
 				// If there is no drop, or drop lower, fall eggs number should decrease the one below
@@ -542,7 +542,7 @@ public class Konchi : MonoBehaviour
 				if(konchi.J == -1 || konchi.J > this.J){
 					konchi.BelowKonchiNumber -- ;
 				}
-				// Will happen to fall below the egg drop burst their bubbles
+				// and the ones already placed above it fall
 				if (konchi.J > this.J) {
 					konchi.Drop();
 				}
