@@ -84,12 +84,6 @@ public class StageItemController : MonoBehaviour
 				}
 		}
 
-		private string StandardString00 (int number)
-		{
-				string numStr = number.ToString ();
-				return numStr.PadLeft (2, '0');
-		}
-
 
 		private void SelectButtonTap ()
 		{
